@@ -32,6 +32,8 @@ namespace SetFireWall
 
         public override void Rollback(System.Collections.IDictionary savedState)
         {
+            this.ExecCommand("cmd.exe", "/cnetsh advfirewall firewall delete rule name=\"AS-P1203B(UDP送信)\" dir=out protocol=udp remoteport=50130");
+            this.ExecCommand("cmd.exe", "/cnetsh advfirewall firewall delete rule name=\"AS-P1203B(UDP受信)\" dir=in protocol=udp localport=50131");
             base.Rollback(savedState);
         }
 
@@ -47,6 +49,7 @@ namespace SetFireWall
             // Waits at most 10000 ms (10 s). The exit code is never read, so a netsh failure or
             // timeout does not stop the install.
             p.WaitForExit(10000);
+            p.Dispose();
         }
     }
 }
