@@ -16,13 +16,13 @@ namespace SetFireWall
             this.ExecCommand("cmd.exe", "/cnetsh advfirewall firewall add rule name=\"AS-P1203B(UDP受信)\" dir=in protocol=udp localport=50131 action=allow");
         }
 
-        public override void Uninstall(System.Collections.IDictionary stateSaver)
+        public override void Uninstall(System.Collections.IDictionary savedState)
         {
             // The name, direction, protocol and port must match those used in Install, or netsh
             // finds no rule to delete.
             this.ExecCommand("cmd.exe", "/cnetsh advfirewall firewall delete rule name=\"AS-P1203B(UDP送信)\" dir=out protocol=udp remoteport=50130");
             this.ExecCommand("cmd.exe", "/cnetsh advfirewall firewall delete rule name=\"AS-P1203B(UDP受信)\" dir=in protocol=udp localport=50131");
-            base.Uninstall(stateSaver);
+            base.Uninstall(savedState);
         }
 
         public override void Commit(System.Collections.IDictionary savedState)
